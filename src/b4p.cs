@@ -103,8 +103,8 @@ namespace Dbasic {
                 // cPPC stays "true" unless the path had the file prefix and the platform is not
                 // WinCE.
                 cPPC = "true";
-                if (b4pdir.StartsWith(@"file:\")) {
-                    b4pdir = b4pdir.Remove(0, 6);
+                if (b4pdir.StartsWith("file:" + Path.DirectorySeparatorChar)) {
+                    b4pdir = b4pdir.Remove(0, 5).TrimStart('\\');
                     if (Environment.OSVersion.Platform != PlatformID.WinCE) {
                         cPPC = "false";
                     }
