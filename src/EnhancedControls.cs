@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Drawing;
+using System.Reflection;
 using System.Windows.Forms;
 using Dbasic;
 namespace Dbasic.EnhancedControls {
@@ -66,6 +67,7 @@ namespace Dbasic.EnhancedControls {
             }
         }
         public void AddEvents() {
+            this.AddRunTimeEvent("click", this.name + "_click");
         }
         public void AddRunTimeEvent(string eventName, string subName) {
             this.b4p.CEnhancedObject.AddRunTimeEvent(this, this.name, eventName, subName);
@@ -97,6 +99,7 @@ namespace Dbasic.EnhancedControls {
             this.b4p = b4p;
         }
         public void AddEvents() {
+            this.AddRunTimeEvent("tick", this.name + "_tick");
         }
         public void AddRunTimeEvent(string eventName, string subName) {
             this.b4p.CEnhancedObject.AddRunTimeEvent(this, this.name, eventName, subName);
@@ -119,6 +122,7 @@ namespace Dbasic.EnhancedControls {
             form.Menu.MenuItems.Add(this);
         }
         public void AddEvents() {
+            this.AddRunTimeEvent("click", this.name + "_click");
         }
         public void AddRunTimeEvent(string eventName, string subName) {
             this.b4p.CEnhancedObject.AddRunTimeEvent(this, this.name, eventName, subName);
@@ -130,7 +134,24 @@ namespace Dbasic.EnhancedControls {
         public CEnhancedObject(b4p b4p) {
             this.b4p = b4p;
         }
+        /// <summary>
+        /// Joins the control's event of that name, in any case, to the sub of that name in
+        /// htSubs. A sub that is not registered gets no handler.
+        /// </summary>
         public void AddRunTimeEvent(object control, string name, string eventName, string subName) {
+            b4p.del0 sub = (b4p.del0)this.b4p.htSubs[subName];
+            if (sub == null) {
+                return;
+            }
+            EventHandler handler = delegate {
+                sub();
+            };
+            EventInfo info = control.GetType().GetEvent(eventName, BindingFlags.Public | BindingFlags.Instance | BindingFlags.IgnoreCase);
+            info.AddEventHandler(control, Delegate.CreateDelegate(info.EventHandlerType, handler.Target, handler.Method));
+            if (this.htShemotAzamim == null) {
+                this.htShemotAzamim = new Hashtable();
+            }
+            this.htShemotAzamim[name] = control;
         }
     }
 }

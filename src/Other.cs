@@ -56,10 +56,13 @@ namespace Dbasic {
             stream.Flush();
         }
         /// <summary>
-        /// Plays a .wav file without waiting for it to end.
+        /// Plays a .wav file without waiting for it to end. It is loaded first, so that a missing
+        /// file is an error on Mono as it is on .NET.
         /// </summary>
         public void Sound(string path) {
-            new SoundPlayer(path).Play();
+            SoundPlayer player = new SoundPlayer(path);
+            player.Load();
+            player.Play();
         }
     }
 }

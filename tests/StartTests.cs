@@ -7,7 +7,7 @@ namespace SmsBomber.Tests {
     public class StartTests {
         [Fact]
         public void StartShowsTheGameAndCreatesHsDat() {
-            File.Delete(Path.Combine(GameRun.Dir, "hs.dat"));
+            File.Delete(GameRun.HsDat);
             // The window is on the screen a few ticks after the loop starts.
             int waited = 0;
             GameRun.Play(game => ++waited > 30, game => {
@@ -29,7 +29,7 @@ namespace SmsBomber.Tests {
                 Assert.Single(Application.OpenForms);
                 return true;
             });
-            Assert.True(File.Exists(Path.Combine(GameRun.Dir, "hs.dat")));
+            Assert.True(File.Exists(GameRun.HsDat));
         }
     }
 }
