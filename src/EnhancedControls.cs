@@ -38,7 +38,15 @@ namespace Dbasic.EnhancedControls {
             this.Show();
             this.ClientSize = clientSize;
         }
+        /// <summary>
+        /// Closing the main form closes the program.
+        /// </summary>
         public void AddEvents() {
+            this.FormClosed += delegate {
+                if (this == this.b4p.mainForm) {
+                    this.b4p.CloseProgram();
+                }
+            };
         }
     }
     public class CEnhancedImage : PictureBox, IEnhancedControl {
@@ -74,10 +82,8 @@ namespace Dbasic.EnhancedControls {
         }
     }
     public class CEnhancedLabel : Label {
-        private b4p b4p;
         public string name;
         public CEnhancedLabel(b4p b4p) {
-            this.b4p = b4p;
         }
         public bool MyEnabled {
             set {

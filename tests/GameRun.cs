@@ -20,7 +20,7 @@ namespace SmsBomber.Tests {
         /// The texts of the message boxes that opened during the last Play; each was given Answer.
         /// </summary>
         public static List<string> Messages = new List<string>();
-        public static DialogResult Answer;
+        public static DialogResult Answer = DialogResult.Yes;
         /// <summary>
         /// Mono's sound player spins a core for each sound where there is no sound card; ALSA's
         /// null device takes the sounds instead.
@@ -34,13 +34,13 @@ namespace SmsBomber.Tests {
         /// On every tick of a 10 ms timer the first step left runs, until it returns true; then the
         /// main form is closed. A step that throws closes it too, and Play throws that again. A
         /// second timer answers each message box, even one that a step opened: Mono does not tick
-        /// a timer again while its last tick runs.
+        /// a timer again while its last tick runs. No step runs while a message box is open.
         /// </summary>
         public static void Play(params Func<b4p, bool>[] steps) {
             int next = 0;
             Exception failure = null;
             Messages.Clear();
-            Answer = DialogResult.Yes;
+            Form answered = null;
             Timer answerer = new Timer();
             answerer.Interval = 10;
             answerer.Tick += delegate {
@@ -48,6 +48,7 @@ namespace SmsBomber.Tests {
                     if (!(open is CEnhancedForm)) {
                         Messages.Add((string)open.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(open));
                         open.DialogResult = Answer;
+                        answered = open;
                         return;
                     }
                 }
@@ -56,7 +57,7 @@ namespace SmsBomber.Tests {
             driver.Interval = 10;
             driver.Tick += delegate {
                 b4p game = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
-                if (game.mainForm == null || game.mainForm.IsDisposed) {
+                if (Application.OpenForms.Count > 1 || (answered != null && answered.Modal) || game.mainForm == null || game.mainForm.IsDisposed) {
                     return;
                 }
                 try {
@@ -80,9 +81,6 @@ namespace SmsBomber.Tests {
             if (failure != null) {
                 throw new Exception("step " + next + " failed", failure);
             }
-        }
-        public static void HighScore(double value) {
-            File.WriteAllBytes(HsDat, BitConverter.GetBytes(value));
         }
         public static T Control<T>(b4p game, string name) {
             return (T)game.htControls[name];

@@ -48,7 +48,8 @@ namespace SmsBomber.Tests {
         }
         [Fact]
         public void EachTickGrowsTheBarAndTheTwentiethBeeps() {
-            // Without beep.wav the beep is an error, shown on the tick that plays it.
+            // Without beep.wav the beep is an error, shown on the tick that plays it; ShowError
+            // stops the timer and, answered "Yes", starts it again.
             string beep = Path.Combine(GameRun.Dir, "beep.wav");
             File.Move(beep, beep + ".away");
             try {
@@ -63,14 +64,14 @@ namespace SmsBomber.Tests {
                     };
                     return true;
                 }, game => {
-                    if (ticks < 20) {
+                    if (ticks < 21) {
                         return false;
                     }
                     Menu1(game).PerformClick();
                     Assert.Equal(10 + 2 * ticks, GameRun.BarWidth(game));
                     return true;
                 });
-                Assert.True(messagesAt19 == 0, string.Join("|", GameRun.Messages) + " at " + messagesAt19);
+                Assert.Equal(0, messagesAt19);
                 Assert.Contains("_main_timer1_tick", Assert.Single(GameRun.Messages));
                 Assert.Contains("beep.wav", GameRun.Messages[0]);
             } finally {
@@ -149,7 +150,7 @@ namespace SmsBomber.Tests {
         }
         [Fact]
         public void GameOverBelowTheHighScoreLeavesIt() {
-            GameRun.HighScore(1000.5);
+            File.WriteAllBytes(GameRun.HsDat, BitConverter.GetBytes(1000.5));
             GameRun.Play(OneHitThenThreeMisses, game => {
                 GameRun.Control<MenuItem>(game, "__main_menu2").PerformClick();
                 return true;
