@@ -26,7 +26,7 @@ namespace Dbasic {
         /// <summary>
         /// Record N of a random file is the Nth run of 8 bytes, one double.
         /// </summary>
-        public const int RecordSize = 8;
+        const int RecordSize = 8;
         private b4p b4p;
         public Other(b4p b4p) {
             this.b4p = b4p;

@@ -1,14 +1,10 @@
 using System.IO;
-using System.Threading;
 using System.Windows.Forms;
 using Dbasic;
 using Xunit;
 using Timer = System.Windows.Forms.Timer;
 namespace SmsBomber.Tests {
     public class CloseTests {
-        static b4p Last() {
-            return (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
-        }
         [Fact]
         public void ClosingTheWindowClosesTheProgram() {
             Timer timer = null;
@@ -22,9 +18,9 @@ namespace SmsBomber.Tests {
             });
             Assert.False(timer.Enabled);
             Assert.False(stream.CanRead);
-            Assert.Empty(Last().htStreams);
-            Assert.Empty(Last().htControls);
-            Assert.True(Last().mainForm.IsDisposed);
+            Assert.Empty(GameRun.Last().htStreams);
+            Assert.Empty(GameRun.Last().htControls);
+            Assert.True(GameRun.Last().mainForm.IsDisposed);
         }
         /// <summary>
         /// A folder in the place of hs.dat makes the start fail.
@@ -55,8 +51,8 @@ namespace SmsBomber.Tests {
             bool stepRan = false;
             WithHsDatFolder(DialogResult.No, game => stepRan = true);
             Assert.False(stepRan);
-            Assert.True(Last().mainForm.IsDisposed);
-            Assert.Empty(Last().htControls);
+            Assert.True(GameRun.Last().mainForm.IsDisposed);
+            Assert.Empty(GameRun.Last().htControls);
         }
     }
 }

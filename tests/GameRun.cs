@@ -56,7 +56,7 @@ namespace SmsBomber.Tests {
             Timer driver = new Timer();
             driver.Interval = 10;
             driver.Tick += delegate {
-                b4p game = (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
+                b4p game = Last();
                 if (Application.OpenForms.Count > 1 || (answered != null && answered.Modal) || game.mainForm == null || game.mainForm.IsDisposed) {
                     return;
                 }
@@ -81,6 +81,12 @@ namespace SmsBomber.Tests {
             if (failure != null) {
                 throw new Exception("step " + next + " failed", failure);
             }
+        }
+        /// <summary>
+        /// The b4p that the program set on this thread last.
+        /// </summary>
+        public static b4p Last() {
+            return (b4p)Thread.GetData(Thread.GetNamedDataSlot("b4p"));
         }
         public static T Control<T>(b4p game, string name) {
             return (T)game.htControls[name];
