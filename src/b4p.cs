@@ -231,9 +231,9 @@ namespace Dbasic {
             GC.Collect();
             Cursor.Current = Cursors.Default;
         }
-        #region Barcode
+        #region Code
         string _globals() {
-            #region Barcode
+            #region Code
             var__main_bomb = "1";
             var__main_status = "1";
             var__main_defed = "false";
@@ -254,7 +254,7 @@ namespace Dbasic {
         string __main_app_start() {
             string returnValue;
             try {
-                #region Barcode
+                #region Code
                 __main_form1.show();
                 // bool.Parse("false") yields false, so the timer stays off until "start" is
                 // chosen.
@@ -280,12 +280,12 @@ namespace Dbasic {
         }
         string __main_timer1_tick() {
             string returnValue;
-            string BARCODE_0;
+            string previousBomb;
             try {
                 // The tick body runs only while the timer is enabled. This guards a tick that is
                 // still delivered after a pause or game over has switched the timer off.
                 if ((this.__main_timer1.Enabled.ToString(cul).ToLower(cul) == ("true").ToLower(cul))) {
-                    #region Barcode
+                    #region Code
                     // The bar grows by the value of add on every tick. With the starting width 10,
                     // add 2 and a 200 ms interval it passes 240 on tick 116 (width 242), so about
                     // 23 seconds per tile.
@@ -369,8 +369,8 @@ namespace Dbasic {
                         // rnd.Next(1, 10) returns 1 to 9. The loop rolls again until the new tile
                         // differs from the previous one, so the same tile never lights twice in a
                         // row.
-                        BARCODE_0 = var__main_bomb;
-                        while ((CompareEqual(var__main_bomb, BARCODE_0))) {
+                        previousBomb = var__main_bomb;
+                        while ((CompareEqual(var__main_bomb, previousBomb))) {
                             var__main_bomb = rnd.Next(1, 10).ToString(cul);
                         }
                         var__main_status = "2";
@@ -391,7 +391,7 @@ namespace Dbasic {
         string __main_menu1_click() {
             string returnValue;
             try {
-                #region Barcode
+                #region Code
                 // The menu text is the game state: start leads to pause, and pause and continue
                 // alternate. The tile click handlers also test this text.
                 if ((__main_menu1.Text == ("start"))) {
@@ -437,7 +437,7 @@ namespace Dbasic {
         string __main_menu2_click() {
             string returnValue;
             try {
-                #region Barcode
+                #region Code
                 MessageBox.Show("Highest Score ever: " + var__main_hs, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
                 #endregion
                 returnValue = "";
@@ -456,7 +456,7 @@ namespace Dbasic {
         /// </summary>
         string __main_picbomb() {
             try {
-                #region Barcode
+                #region Code
                 if ((LCompareEqual(var__main_status, "1"))) {
                     if ((LCompareEqual(var__main_bomb, "1"))) {
                         __main_image2.MyBitmap = this.Other.GetBitmapFromString("g_b.jpg");
