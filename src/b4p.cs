@@ -252,7 +252,6 @@ namespace Dbasic {
         #endregion
         #region Program
         string __main_app_start() {
-            string returnValue;
             try {
                 #region Code
                 __main_form1.show();
@@ -271,15 +270,13 @@ namespace Dbasic {
                     GC.Collect();
                 }
                 #endregion
-                returnValue = "";
+                return "";
             } catch (Exception ex) {
                 ShowError(ex, "_main_app_start");
-                returnValue = "";
+                return "";
             }
-            return returnValue;
         }
         string __main_timer1_tick() {
-            string returnValue;
             string previousBomb;
             try {
                 // The tick body runs only while the timer is enabled. This guards a tick that is
@@ -289,7 +286,7 @@ namespace Dbasic {
                     // The bar grows by the value of add on every tick. With the starting width 10,
                     // add 2 and a 200 ms interval it passes 240 on tick 116 (width 242), so about
                     // 23 seconds per tile.
-                    __main_image11.Width = (int)(((__main_image11.Width / 1 + (var__main_add == "" ? 0d : double.Parse(var__main_add, b4p.cul))) * 1));
+                    __main_image11.Width = (int)(__main_image11.Width + (var__main_add == "" ? 0d : double.Parse(var__main_add, b4p.cul)));
                     var__main_beeps = (((var__main_beeps == "" ? 0d : double.Parse(var__main_beeps, b4p.cul)) + 1)).ToString(cul);
                     // Sounds a beep every 20 ticks and restarts the count. At the starting 200 ms
                     // interval that is once every 4 seconds.
@@ -299,7 +296,7 @@ namespace Dbasic {
                     }
                     // A bar wider than 240 means the tile was not clicked in time. Status 3
                     // redraws the current tile with b_b.jpg before a life is taken.
-                    if ((((double)(__main_image11.Width / 1)) > 240)) {
+                    if ((__main_image11.Width > 240)) {
                         var__main_status = "3";
                         __main_picbomb();
                         var__main_lives = (((var__main_lives == "" ? 0d : double.Parse(var__main_lives, b4p.cul)) - 1)).ToString(cul);
@@ -316,7 +313,7 @@ namespace Dbasic {
                             // written and closed on the spot, so no stream stays open between
                             // games.
                             if (((var__main_score == "" ? 0d : double.Parse(var__main_score, b4p.cul)) > (var__main_hs == "" ? 0d : double.Parse(var__main_hs, b4p.cul)))) {
-                                MessageBox.Show("New Highest Score: " + var__main_score + " Old: " + var__main_hs, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
+                                MessageBox.Show("New Highest Score: " + var__main_score + " Old: " + var__main_hs, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                                 var__main_hs = var__main_score;
                                 htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, "hs.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
                                 this.Other.Put((FileStream)htStreams["_main_c1"], 1, (var__main_hs == "" ? 0d : double.Parse(var__main_hs, b4p.cul)));
@@ -343,7 +340,7 @@ namespace Dbasic {
                         // example, width 130 at level 0 gives 110 / 12 = 9.17, which rounds to 9;
                         // at level 2 it gives 27.5, which Math.Round makes 28 (round half to
                         // even).
-                        var__main_score = ((var__main_score == "" ? 0d : double.Parse(var__main_score, b4p.cul)) + Math.Round(((240 - (double)(__main_image11.Width / 1)) / 12 * ((var__main_level == "" ? 0d : double.Parse(var__main_level, b4p.cul)) + 1)), 0)).ToString(cul);
+                        var__main_score = ((var__main_score == "" ? 0d : double.Parse(var__main_score, b4p.cul)) + Math.Round(((240 - (double)__main_image11.Width) / 12 * ((var__main_level == "" ? 0d : double.Parse(var__main_level, b4p.cul)) + 1)), 0)).ToString(cul);
                         this.Other.Sound(Path.Combine(b4pdir, "def.wav"));
                         var__main_count = (((var__main_count == "" ? 0d : double.Parse(var__main_count, b4p.cul)) + 1)).ToString(cul);
                         // Every tenth hit raises the level. While tim is above 2 it halves: 200,
@@ -379,17 +376,15 @@ namespace Dbasic {
                     }
                     #endregion
                 }
-                returnValue = "";
+                return "";
             } catch (Exception ex) {
                 ShowError(ex, "_main_timer1_tick");
-                returnValue = "";
+                return "";
             }
-            return returnValue;
         }
         #endregion
         #region __main_menu1
         string __main_menu1_click() {
-            string returnValue;
             try {
                 #region Code
                 // The menu text is the game state: start leads to pause, and pause and continue
@@ -425,27 +420,24 @@ namespace Dbasic {
                     __main_menu1.Text = ("pause");
                 }
                 #endregion
-                returnValue = "";
+                return "";
             } catch (Exception ex) {
                 ShowError(ex, "_main_menu1_click");
-                returnValue = "";
+                return "";
             }
-            return returnValue;
         }
         #endregion
         #region __main_menu2
         string __main_menu2_click() {
-            string returnValue;
             try {
                 #region Code
-                MessageBox.Show("Highest Score ever: " + var__main_hs, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1).ToString(cul);
+                MessageBox.Show("Highest Score ever: " + var__main_hs, "", MessageBoxButtons.OK, MessageBoxIcon.Question, MessageBoxDefaultButton.Button1);
                 #endregion
-                returnValue = "";
+                return "";
             } catch (Exception ex) {
                 ShowError(ex, "_main_menu2_click");
-                returnValue = "";
+                return "";
             }
-            return returnValue;
         }
         #endregion
         #region __main_picbomb
