@@ -255,9 +255,8 @@ namespace Dbasic {
             try {
                 #region Code
                 __main_form1.show();
-                // bool.Parse("false") yields false, so the timer stays off until "start" is
-                // chosen.
-                __main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+                // The timer stays off until "start" is chosen.
+                __main_timer1.Enabled = false;
                 // OpenOrCreate creates hs.dat next to the program if it is missing. Record 1 holds
                 // the high score as a double.
                 htStreams.Add("_main_c1", new CStreamRandom(Path.Combine(b4pdir, "hs.dat"), FileMode.OpenOrCreate, FileAccess.ReadWrite));
@@ -281,7 +280,7 @@ namespace Dbasic {
             try {
                 // The tick body runs only while the timer is enabled. This guards a tick that is
                 // still delivered after a pause or game over has switched the timer off.
-                if ((this.__main_timer1.Enabled.ToString(cul).ToLower(cul) == ("true").ToLower(cul))) {
+                if (this.__main_timer1.Enabled) {
                     #region Code
                     // The bar grows by the value of add on every tick. With the starting width 10,
                     // add 2 and a 200 ms interval it passes 240 on tick 116 (width 242), so about
@@ -306,7 +305,7 @@ namespace Dbasic {
                         // to "start".
                         if ((LCompareEqual(var__main_lives, "0"))) {
                             var__main_defed = "false";
-                            __main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+                            __main_timer1.Enabled = false;
                             __main_menu1.Text = "start";
                             this.Other.Sound(Path.Combine(b4pdir, "ex.wav"));
                             // The high score is written only when it is beaten. hs.dat is opened,
@@ -394,7 +393,7 @@ namespace Dbasic {
                     // lit tile to g_b.jpg before a new tile is picked.
                     var__main_status = "1";
                     __main_picbomb();
-                    __main_timer1.Enabled = bool.Parse("true".ToLower(cul));
+                    __main_timer1.Enabled = true;
                     var__main_bomb = rnd.Next(1, 10).ToString(cul);
                     var__main_status = "2";
                     __main_picbomb();
@@ -413,10 +412,10 @@ namespace Dbasic {
                     var__main_add = "2";
                     __main_menu1.Text = ("pause");
                 } else if ((__main_menu1.Text == ("pause"))) {
-                    __main_timer1.Enabled = bool.Parse("false".ToLower(cul));
+                    __main_timer1.Enabled = false;
                     __main_menu1.Text = ("continue");
                 } else if ((__main_menu1.Text == ("continue"))) {
-                    __main_timer1.Enabled = bool.Parse("true".ToLower(cul));
+                    __main_timer1.Enabled = true;
                     __main_menu1.Text = ("pause");
                 }
                 #endregion
