@@ -21,7 +21,7 @@ namespace Dbasic.EnhancedControls {
         public CEnhancedForm(b4p b4p) {
             this.b4p = b4p;
             this.ClientSize = new Size(240, 400);
-            this.BackgroundImage = new Bitmap(240, 400);
+            this.BackgroundImage = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
             this.graphics = Graphics.FromImage(this.BackgroundImage);
         }
         /// <summary>
